@@ -1,0 +1,99 @@
+/*
+ * Lets the host mark the room as running this add-on and lets joining players confirm it. When
+ * PunManager starts, the host writes a version-tagged room property. On a client, PlayerController
+ * Awake starts a coroutine that polls for that property and logs the result. Before the truck is
+ * stocked, null item volumes are dropped.
+ */
+using System.Collections;
+using System.Collections.Generic;
+using HarmonyLib;
+using BepInEx;
+using BepInEx.Logging;
+using UnityEngine;
+using ExitGames.Client.Photon;
+using Photon.Pun;
+
+namespace MoreShopItems
+{
+    public static class MultiplayerHandler
+    {
+        /// <summary>
+        /// The version is part of the key, so a host on another version writes a different key and
+        /// the client's lookup finds nothing.
+        /// </summary>
+        public const string ModCheckKey = "Quariza_MoreShopItems 4.3.0";
+
+        public static bool IsModEnabled()
+        {
+            // A single-player game needs no host confirmation, so the add-on always counts as
+            // enabled.
+            if (!SemiFunc.IsMultiplayer()) return true;
+            if (PhotonNetwork.CurrentRoom == null) return false;
+            if (PhotonNetwork.IsMasterClient) return true;
+            object value;
+            // A room without the key reads as disabled; a stored value is cast to bool.
+            return PhotonNetwork.CurrentRoom.CustomProperties.TryGetValue(ModCheckKey, out value) && (bool)value;
+        }
+
+        public static void SetModActive()
+        {
+            if (PhotonNetwork.IsMasterClient && PhotonNetwork.CurrentRoom != null)
+            {
+                var props = new ExitGames.Client.Photon.Hashtable { { ModCheckKey, true } };
+                PhotonNetwork.CurrentRoom.SetCustomProperties(props);
+                Plugin.Logger.LogInfo("Mod version 4.3.0 presence announced to room.");
+            }
+        }
+    }
+
+    [HarmonyPatch(typeof(PunManager))]
+    internal static class PunManagerPatch
+    {
+        [HarmonyPatch("Start")]
+        [HarmonyPostfix]
+        static void StartPostfix()
+        {
+            if (SemiFunc.IsMultiplayer() && PhotonNetwork.IsMasterClient)
+                MultiplayerHandler.SetModActive();
+        }
+
+        [HarmonyPatch("TruckPopulateItemVolumes", new System.Type[] { typeof(List<PunManager.ItemSpawn>) })]
+        [HarmonyPrefix]
+        static void RemoveNullValues()
+        {
+            // Only the host or a single-player game prunes the list; clients, and scenes without
+            // an ItemManager, leave it untouched.
+            if (ItemManager.instance == null || (SemiFunc.IsMultiplayer() && !SemiFunc.IsMasterClient()))
+                return;
+            ItemManager.instance.itemVolumes.RemoveAll(v => v == null);
+        }
+    }
+
+    [HarmonyPatch(typeof(PlayerController))]
+    internal static class PlayerControllerPatch
+    {
+        [HarmonyPatch("Awake")]
+        [HarmonyPostfix]
+        static void AwakePrefix()
+        {
+            if (SemiFunc.IsMultiplayer() && !SemiFunc.IsMasterClient())
+                Plugin.Instance.StartCoroutine(ClientCheckRoutine());
+        }
+
+        public static IEnumerator ClientCheckRoutine()
+        {
+            // Five checks, each failure followed by a 1.5 second wait, so the warning is logged
+            // about 7.5 seconds after Awake.
+            for (int retries = 5; retries > 0; retries--)
+            {
+                if (MultiplayerHandler.IsModEnabled())
+                {
+                    Plugin.Logger.LogInfo("Host Player has the Mod Enabled, Mod is active!");
+                    yield break;
+                }
+                yield return new WaitForSeconds(1.5f);
+            }
+            Plugin.Logger.LogWarning("Host does NOT have the mod Enabled or is using a different Version, Mod is disabled! Client running on v4.3.0.");
+        }
+    }
+}
