@@ -1,4 +1,7 @@
 /*
+ * The plug-in's start: binds the item settings, loads the shelf asset bundle, listens for shelf
+ * events and applies the Harmony patches below.
+ *
  * Lets the host mark the room as running this add-on and lets joining players confirm it. When
  * PunManager starts, the host writes a version-tagged room property. On a client, PlayerController
  * Awake starts a coroutine that polls for that property and logs the result. Before the truck is
@@ -6,15 +9,48 @@
  */
 using System.Collections;
 using System.Collections.Generic;
+using System.IO;
 using HarmonyLib;
 using BepInEx;
+using BepInEx.Configuration;
 using BepInEx.Logging;
+using MoreShopItems.Compatability;
+using MoreShopItems.Config;
 using UnityEngine;
 using ExitGames.Client.Photon;
 using Photon.Pun;
 
 namespace MoreShopItems
 {
+    [BepInPlugin(MyPluginInfo.PLUGIN_GUID, MyPluginInfo.PLUGIN_NAME, MyPluginInfo.PLUGIN_VERSION)]
+    public class Plugin : BaseUnityPlugin
+    {
+        public static Plugin Instance;
+        internal static new ManualLogSource Logger;
+        internal static AssetBundle Bundle;
+
+        // The two shop settings of each item type in ItemConfigMapper.Map.
+        internal static readonly Dictionary<SemiFunc.itemType, (ConfigEntry<int> Entry, ConfigEntry<int> Amount)> ItemSettings = new();
+
+        void Awake()
+        {
+            Instance = this;
+            Logger = base.Logger;
+
+            foreach (var item in ItemConfigMapper.Map)
+                ItemSettings[item.Key] = (
+                    ConfigHelper.CreateConfig("Items", item.Value.Entry, 10, "How many of these the shop holds.", item.Value.minMaxAmount, 100),
+                    ConfigHelper.CreateConfig("Items", item.Value.Amount, 10, "How many of these can be bought.", item.Value.minMaxAmount, 100));
+
+            Bundle = AssetBundle.LoadFromFile(Path.Combine(Path.GetDirectoryName(typeof(Plugin).Assembly.Location), "moreshopitems"));
+            if (Bundle == null) Logger.LogError("Asset bundle 'moreshopitems' not found next to the plug-in.");
+
+            PhotonNetwork.NetworkingClient.EventReceived += ShelfEvents.OnEvent;
+            new Harmony(MyPluginInfo.PLUGIN_GUID).PatchAll();
+            Logger.LogInfo($"Plugin {MyPluginInfo.PLUGIN_GUID} v{MyPluginInfo.PLUGIN_VERSION} is loaded!");
+        }
+    }
+
     public static class MultiplayerHandler
     {
         /// <summary>
@@ -66,6 +102,29 @@ namespace MoreShopItems
             if (ItemManager.instance == null || (SemiFunc.IsMultiplayer() && !SemiFunc.IsMasterClient()))
                 return;
             ItemManager.instance.itemVolumes.RemoveAll(v => v == null);
+        }
+    }
+
+    [HarmonyPatch(typeof(ShopManager))]
+    internal static class ShopManagerPatch
+    {
+        [HarmonyPatch("ShopInitialize")]
+        [HarmonyPrefix]
+        static void ShopInitializePrefix()
+        {
+            // Like RemoveNullValues, only the host or a single-player game changes the shop.
+            if (SemiFunc.IsMultiplayer() && !SemiFunc.IsMasterClient())
+                return;
+            // An upgrades plug-in sets the upgrade limits itself.
+            var upgradesLoaded = ModCompat.IsMoreUpgradesLoaded() || ModCompat.IsNikkisUpgradesLoaded() || ModCompat.IsVanillaUpgradesLoaded();
+            foreach (var item in StatsManager.instance.itemDictionary.Values)
+            {
+                if (!Plugin.ItemSettings.TryGetValue(item.itemType, out var settings) || (upgradesLoaded && item.itemType == SemiFunc.itemType.item_upgrade))
+                    continue;
+                item.maxAmountInShop = settings.Entry.Value;
+                item.maxPurchaseAmount = settings.Amount.Value;
+            }
+            ShelfSpawner.SpawnAll();
         }
     }
 

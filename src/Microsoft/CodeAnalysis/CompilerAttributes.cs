@@ -17,6 +17,8 @@ namespace System.Runtime.CompilerServices
     [AttributeUsage(AttributeTargets.Module, Inherited = false, AllowMultiple = false)]
     internal sealed partial class RefSafetyRulesAttribute : Attribute
     {
+        public readonly int Version;
+
         public RefSafetyRulesAttribute(int c)
         {
             Version = c;
