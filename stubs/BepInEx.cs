@@ -31,7 +31,7 @@ namespace BepInEx
         {
             var metadata = GetType().GetCustomAttribute<BepInPlugin>();
             Logger = new ManualLogSource(metadata.Name);
-            Config = new ConfigFile(Path.Combine("BepInEx", "config", metadata.GUID + ".cfg"), false);
+            Config = new ConfigFile(Path.Combine("BepInEx", "config", metadata.GUID + ".cfg"));
         }
 
         public ConfigFile Config { get; }
@@ -66,20 +66,17 @@ namespace BepInEx.Configuration
         readonly Dictionary<(string Section, string Key), string> written = new();
         readonly List<(string Section, string Key, ConfigDescription Description, Func<object> Value)> bound = new();
 
-        public ConfigFile(string configPath, bool saveOnInit)
+        public ConfigFile(string configPath)
         {
             path = configPath;
-            if (File.Exists(path))
+            if (!File.Exists(path)) return;
+            var section = "";
+            foreach (var line in File.ReadAllLines(path).Select(l => l.Trim()))
             {
-                var section = "";
-                foreach (var line in File.ReadAllLines(path).Select(l => l.Trim()))
-                {
-                    if (line.StartsWith("[") && line.EndsWith("]")) section = line.Substring(1, line.Length - 2);
-                    else if (!line.StartsWith("#") && line.IndexOf('=') is > 0 and var split)
-                        written[(section, line.Substring(0, split).Trim())] = line.Substring(split + 1).Trim();
-                }
+                if (line.StartsWith("[") && line.EndsWith("]")) section = line.Substring(1, line.Length - 2);
+                else if (!line.StartsWith("#") && line.IndexOf('=') is > 0 and var split)
+                    written[(section, line.Substring(0, split).Trim())] = line.Substring(split + 1).Trim();
             }
-            else if (saveOnInit) Save();
         }
 
         public ConfigEntry<T> Bind<T>(string section, string key, T defaultValue, string description) =>
