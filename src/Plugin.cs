@@ -133,7 +133,7 @@ namespace MoreShopItems
     {
         [HarmonyPatch("Awake")]
         [HarmonyPostfix]
-        static void AwakePrefix()
+        static void AwakePostfix()
         {
             if (SemiFunc.IsMultiplayer() && !SemiFunc.IsMasterClient())
                 Plugin.Instance.StartCoroutine(ClientCheckRoutine());
