@@ -57,7 +57,7 @@ namespace MoreShopItems
         /// The version is part of the key, so a host on another version writes a different key and
         /// the client's lookup finds nothing.
         /// </summary>
-        public const string ModCheckKey = "Quariza_MoreShopItems 4.3.0";
+        public const string ModCheckKey = "Quariza_MoreShopItems " + MyPluginInfo.PLUGIN_VERSION;
 
         public static bool IsModEnabled()
         {
@@ -66,18 +66,16 @@ namespace MoreShopItems
             if (!SemiFunc.IsMultiplayer()) return true;
             if (PhotonNetwork.CurrentRoom == null) return false;
             if (PhotonNetwork.IsMasterClient) return true;
-            object value;
             // A room without the key reads as disabled; a stored value is cast to bool.
-            return PhotonNetwork.CurrentRoom.CustomProperties.TryGetValue(ModCheckKey, out value) && (bool)value;
+            return PhotonNetwork.CurrentRoom.CustomProperties.TryGetValue(ModCheckKey, out var value) && (bool)value;
         }
 
         public static void SetModActive()
         {
             if (PhotonNetwork.IsMasterClient && PhotonNetwork.CurrentRoom != null)
             {
-                var props = new ExitGames.Client.Photon.Hashtable { { ModCheckKey, true } };
-                PhotonNetwork.CurrentRoom.SetCustomProperties(props);
-                Plugin.Logger.LogInfo("Mod version 4.3.0 presence announced to room.");
+                PhotonNetwork.CurrentRoom.SetCustomProperties(new ExitGames.Client.Photon.Hashtable { { ModCheckKey, true } });
+                Plugin.Logger.LogInfo($"Mod version {MyPluginInfo.PLUGIN_VERSION} presence announced to room.");
             }
         }
     }
@@ -152,7 +150,7 @@ namespace MoreShopItems
                 }
                 yield return new WaitForSeconds(1.5f);
             }
-            Plugin.Logger.LogWarning("Host does NOT have the mod Enabled or is using a different Version, Mod is disabled! Client running on v4.3.0.");
+            Plugin.Logger.LogWarning($"Host does NOT have the mod Enabled or is using a different Version, Mod is disabled! Client running on v{MyPluginInfo.PLUGIN_VERSION}.");
         }
     }
 }
