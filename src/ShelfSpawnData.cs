@@ -147,11 +147,11 @@ internal static class ShelfSpawnData
             ParentPath = "WALLS/TOP/Not Connected",
             FindAnchor = (mod, parent) => mod.transform.Find("LIGHTS/shop prop lamp2"),
             CanSpawn = (mod) => {
-                var t = mod.transform.Find("Shop Shopkeeper WIP/buttontest");
-                if (t != null) t.localPosition = new Vector3(2.6378f, -4.759f, -1.2556f);
+                var buttonTest = mod.transform.Find("Shop Shopkeeper WIP/buttontest");
+                if (buttonTest != null) buttonTest.localPosition = new Vector3(2.6378f, -4.759f, -1.2556f);
                 
-                var vs = mod.transform.Find("ITEM STANDS/valuable shelf");
-                return vs != null && Vector3.Distance(vs.localPosition, new Vector3(-4.453f, 0f, 7.317f)) < 0.1f;
+                var valuableShelf = mod.transform.Find("ITEM STANDS/valuable shelf");
+                return valuableShelf != null && Vector3.Distance(valuableShelf.localPosition, new Vector3(-4.453f, 0f, 7.317f)) < 0.1f;
             },
             TargetLocalPos = new Vector3(0.906f, 0f, -1.166f),
             TargetRotEuler = new Vector3(0f, 270f, 0f),
@@ -217,8 +217,8 @@ internal static class ShelfSpawnData
                 var windowShop = mod.transform.Find("WALLS/TOP/Not Connected");
                 if (windowShop == null || !windowShop.gameObject.activeInHierarchy || windowShop.Find("Window Shop (1)") == null) return false;
                 
-                var us = mod.transform.Find("ITEM STANDS/Upgrade Stand");
-                return us == null || Vector3.Distance(us.localPosition, new Vector3(-3.386f, 0.026f, 6.199f)) >= 0.01f;
+                var upgradeStand = mod.transform.Find("ITEM STANDS/Upgrade Stand");
+                return upgradeStand == null || Vector3.Distance(upgradeStand.localPosition, new Vector3(-3.386f, 0.026f, 6.199f)) >= 0.01f;
             },
             TargetLocalPos = Vector3.zero,
             TargetRotEuler = Vector3.zero,
@@ -227,10 +227,10 @@ internal static class ShelfSpawnData
             PropsToDisable = new string[] { "valuable shelf" },
             AfterSpawn = (mod, parent, anchor, spawned) => {
                 mod.transform.Find("PROPS/cashiers desk")?.gameObject.SetActive(false);
-                var us = parent.Find("Upgrade Stand");
-                if (us != null) {
-                    us.localPosition = new Vector3(-3.386f, 0.026f, 6.199f);
-                    us.localRotation = Quaternion.Euler(0f, 135f, 0f);
+                var upgradeStand = parent.Find("Upgrade Stand");
+                if (upgradeStand != null) {
+                    upgradeStand.localPosition = new Vector3(-3.386f, 0.026f, 6.199f);
+                    upgradeStand.localRotation = Quaternion.Euler(0f, 135f, 0f);
                 }
             }
         },
@@ -241,24 +241,24 @@ internal static class ShelfSpawnData
             ParentPath = "ITEM STANDS",
             AnchorPath = "valuable shelf (1)",
             CanSpawn = (mod) => {
-                var ws = mod.transform.Find("WALLS/LEFT/Not Connected");
-                if (ws == null || !ws.gameObject.activeInHierarchy || ws.Find("Window Shop (2)") == null) return false;
+                var windowShop = mod.transform.Find("WALLS/LEFT/Not Connected");
+                if (windowShop == null || !windowShop.gameObject.activeInHierarchy || windowShop.Find("Window Shop (2)") == null) return false;
                 
-                var us = mod.transform.Find("ITEM STANDS/Upgrade Stand");
-                return us == null || Vector3.Distance(us.localPosition, new Vector3(-3.386f, 0.026f, 6.199f)) >= 0.01f;
+                var upgradeStand = mod.transform.Find("ITEM STANDS/Upgrade Stand");
+                return upgradeStand == null || Vector3.Distance(upgradeStand.localPosition, new Vector3(-3.386f, 0.026f, 6.199f)) >= 0.01f;
             },
             TargetLocalPos = new Vector3(-4.677f, 0f, -4.766f),
             TargetRotEuler = new Vector3(0f, 135f, 0f),
             PropsToDisable = new string[] { "valuable shelf (1)", "valuable shelf short (1)" },
             AfterSpawn = (mod, parent, anchor, spawned) => {
-                var vs2 = parent.Find("valuable shelf short (1)");
+                var shortShelf = parent.Find("valuable shelf short (1)");
                 foreach (var item in parent.GetComponentsInChildren<Transform>(true))
                 {
                     if (item.name.Contains("Item Volume"))
                     {
                         bool matchAnchor = anchor != null && Vector2.Distance(new Vector2(item.position.x, item.position.z), new Vector2(anchor.position.x, anchor.position.z)) < 0.5f;
-                        bool matchVs2 = vs2 != null && Vector2.Distance(new Vector2(item.position.x, item.position.z), new Vector2(vs2.position.x, vs2.position.z)) < 0.5f;
-                        if ((matchAnchor || matchVs2) && item.position.y >= parent.position.y)
+                        bool matchShortShelf = shortShelf != null && Vector2.Distance(new Vector2(item.position.x, item.position.z), new Vector2(shortShelf.position.x, shortShelf.position.z)) < 0.5f;
+                        if ((matchAnchor || matchShortShelf) && item.position.y >= parent.position.y)
                         {
                             UnityEngine.Object.DestroyImmediate(item.gameObject);
                         }
